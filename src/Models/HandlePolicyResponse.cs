@@ -5,7 +5,6 @@ using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Text.Json.Serialization;
 using System.Xml.Serialization;
-using CyneLix.Extensions;
 using CyneLix.RestModels.QuoteDisplayModel;
 
 namespace CyneLix.RestModels.Models

@@ -1,17 +1,41 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
 using System.Text.Json.Serialization;
 using CyneLix.RestModels.Models;
 
 namespace CyneLix.RestModels.QuoteDisplayModel
 {
+    /// <summary>
+    /// Descriptions are the operator labels shown through DisplayName().
+    /// </summary>
     public enum CriteriaOperators
     {
         /// <summary>
         /// Negative values mean below, zero means equal, positive means above; notEqual sits
         /// outside that scale.
         /// </summary>
-        less = -2, lessOrEquals = -1, equals = 0, greaterOrEquals = 1, greater = 2, notEqual = 3
+        [Description("Mindre än")]
+        less = -2,
+        [Description("Lika med eller Mindre än")]
+        lessOrEquals = -1,
+        [Description("Lika med")]
+        equals = 0,
+        [Description("Lika med eller större än")]
+        greaterOrEquals = 1,
+        [Description("Större än")]
+        greater = 2,
+        [Description("Skilt från")]
+        notEqual = 3
+    }
+
+    /// <summary>
+    /// Which property of a dictionary field a criterion compares.
+    /// </summary>
+    public enum DictionaryProperties
+    {
+        value,
+        lookupvaluesCount
     }
     public class Criteria
     {

@@ -1,6 +1,5 @@
 using FluentValidation;
 using FluentValidation.Validators;
-using personnummerlibrary;
 using CyneLix.RestModels.Models;
 
 namespace CyneLix.RestModels.Validation

@@ -1,0 +1,10 @@
+namespace CyneLix.RestModels.QuoteDisplayModel
+{
+    [System.ComponentModel.DisplayName("Objekttyper")]
+    public class ObjectTypesField : BaseField
+    {
+        public ObjectTypesField()
+        {
+        }
+    }
+}

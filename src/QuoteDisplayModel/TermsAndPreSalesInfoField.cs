@@ -1,0 +1,10 @@
+namespace CyneLix.RestModels.QuoteDisplayModel
+{
+    [System.ComponentModel.DisplayName("Villkor och förköpsinformation")]
+    public class TermsAndPreSalesInfoField : BaseField
+    {
+        public TermsAndPreSalesInfoField()
+        {
+        }
+    }
+}
