@@ -14,6 +14,6 @@ namespace CyneLix.RestModels.QuoteDisplayModel
         public override bool IsVisible => policyResponse?.healthdeclaration?.Any() ?? false;
 
         [JsonIgnore]
-        public override bool IsValid => policyResponse?.HealthDeclaration.All(i => i.IsValid) ?? true;
+        public override bool IsValid => policyResponse?.HealthDeclaration?.All(i => i.IsValid) ?? true;
     }
 }

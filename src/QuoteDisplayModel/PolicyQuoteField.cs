@@ -139,15 +139,15 @@ namespace CyneLix.RestModels.QuoteDisplayModel
             // A missing PolicyField counts as valid, but the mandatory check below dereferences
             // it.
             bool valid = Field.PolicyField?.IsValid ?? true;
+            // The policy field's own list is shared from here on, and the "mandatory" message
+            // below is added to it.
+            CustomValidationMessages = Field.PolicyField.CustomValidationMessages;
+
             if (IsMandatory && !Field.PolicyField.HasValue())
             {
                 valid = false;
                 CustomValidationMessages.Add("Fältet är obligatoriskt");
             }
-
-            // Replaces the list, so the "mandatory" message added above is lost and the policy
-            // field's own list is shared from here on.
-            CustomValidationMessages = Field.PolicyField.CustomValidationMessages;
 
             return valid;
         }
@@ -157,13 +157,13 @@ namespace CyneLix.RestModels.QuoteDisplayModel
         {
             get
             {
-                return Field.PolicyField?.HasValue() ?? false;
+                return Field?.PolicyField?.HasValue() ?? false;
             }
         }
 
         public override void ClearValue()
         {
-            Field.PolicyField?.ClearValue();
+            Field?.PolicyField?.ClearValue();
         }
 
         /// <summary>

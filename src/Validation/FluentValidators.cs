@@ -60,8 +60,8 @@ namespace CyneLix.RestModels.Validation
 
 
                 // Matches passes a null or empty value, and Stop halts only when an earlier
-                // validator fails, so the custom check still runs on a missing account number and
-                // must handle null itself.
+                // validator fails, so the custom check still runs on a missing account number; it
+                // is checked as an empty one.
                 RuleFor(i => i.accountno)
                     .Cascade(CascadeMode.Stop)
                     .Matches(@"^[0-9]+$")
@@ -72,7 +72,7 @@ namespace CyneLix.RestModels.Validation
                         // Only the second tuple item (the account message) is reported; the
                         // clearing message returned alongside it is discarded, so clearing
                         // problems surface only through the clearingno rule above.
-                        var (clearing, account) = AccountValidationMethods.ValidateAccountNumber(client.clearingno, client.accountno);
+                        var (clearing, account) = AccountValidationMethods.ValidateAccountNumber(client.clearingno, client.accountno ?? "");
                         if (!string.IsNullOrWhiteSpace(account))
                         {
                             ctx.AddFailure(account);
@@ -95,7 +95,7 @@ namespace CyneLix.RestModels.Validation
                         .Custom((i, ctx) =>
                         {
                             var client = ctx.InstanceToValidate;
-                            var fail = AccountValidationMethods.ValidateBankGiro(client.accountno);
+                            var fail = AccountValidationMethods.ValidateBankGiro(client.accountno ?? "");
                             if (!string.IsNullOrWhiteSpace(fail))
                             {
                                 ctx.AddFailure(fail);
@@ -108,7 +108,7 @@ namespace CyneLix.RestModels.Validation
                         .Custom((i, ctx) =>
                         {
                             var client = ctx.InstanceToValidate;
-                            var fail = AccountValidationMethods.ValidatePostGiro(client.accountno);
+                            var fail = AccountValidationMethods.ValidatePostGiro(client.accountno ?? "");
                             if (!string.IsNullOrWhiteSpace(fail))
                             {
                                 ctx.AddFailure(fail);
