@@ -40,13 +40,13 @@ namespace CyneLix.RestModels.Validation
 
         /// <summary>
         /// Short form uses "+" once the person is 100 or older, so Parse of the short form can
-        /// recover the century.
+        /// recover the century; organisation numbers, which have no birth date, always use "-".
         /// </summary>
         public string Separator
         {
             get
             {
-                if (Age < 100)
+                if (IsOrganisationNumber || Age < 100)
                 {
                     return "-";
                 }
