@@ -59,6 +59,7 @@ namespace CyneLix.RestModels.Models
     public class InputValue
     {
         private Input _inputField;
+        private bool _display = true;
         /// <summary>
         /// Used by deserialisation. It leaves no input field, so Display is false.
         /// </summary>
@@ -72,12 +73,13 @@ namespace CyneLix.RestModels.Models
             key = Key;
             value = Value;
             _inputField = inputField;
+            _display = display;
         }
         public string key { get; set; }
         public string value { get; set; }
 
         [JsonIgnore]
-        public bool Display { get => !(_inputField?.hidden ?? true); }
+        public bool Display { get => _display && !(_inputField?.hidden ?? true); }
         [JsonIgnore]
         public Input InputField { get => _inputField; }
 
