@@ -136,8 +136,7 @@ namespace CyneLix.RestModels.QuoteDisplayModel
                 return true;
             }
 
-            // A missing PolicyField counts as valid, but the mandatory check below dereferences
-            // it.
+            // A missing PolicyField counts as valid, but the lines below dereference it.
             bool valid = Field.PolicyField?.IsValid ?? true;
             // The policy field's own list is shared from here on, and the "mandatory" message
             // below is added to it.
