@@ -59,7 +59,7 @@ namespace CyneLix.RestModels.Models
     public class InputValue
     {
         private Input _inputField;
-        private bool _display = true;
+        private bool _display;
         /// <summary>
         /// Used by deserialisation. It leaves no input field, so Display is false.
         /// </summary>

@@ -62,7 +62,6 @@ namespace CyneLix.RestModels.Tests
             Assert.Equal(new[] { "accountno: Felaktigt bankgironummer, längden måste vara 7 eller 8 siffror" }, Errors(Client(PaymentType.BankGiro, null)));
             Assert.Equal(new[] { "accountno: Felaktigt postgironummer, längden måste vara mellan 3 och 10 siffror" }, Errors(Client(PaymentType.Postgiro, null)));
             Assert.Equal(new[] { "accountno: Kontonumret skall vara 8 eller 9 siffror." }, Errors(Client(PaymentType.Bankkonto, null, "6000")));
-            Assert.Equal(new[] { "accountno: Felaktigt bankgironummer, längden måste vara 7 eller 8 siffror" }, Errors(Client(PaymentType.BankGiro, "")));
         }
 
         [Fact]

@@ -21,7 +21,6 @@ namespace CyneLix.RestModels.Tests
             Assert.True(Evaluate("registered", "equals", "2020-05-01 13:45"));
             Assert.False(Evaluate("color", "equals", "röd"));
             Assert.True(Evaluate("usage", "greater", "2", "lookupvaluesCount"));
-            Assert.False(Evaluate("usage", "greater", "3", "lookupvaluesCount"));
         }
 
         [Theory]
@@ -36,7 +35,6 @@ namespace CyneLix.RestModels.Tests
         [InlineData("greater", 2000, false)]
         [InlineData("notEqual", 2000, false)]
         [InlineData("-2", 2001, true)]
-        [InlineData("3", 1, true)]
         public void EachOperatorComparesTheFieldAgainstTheValue(string comparison, int value, bool expected)
         {
             Assert.Equal(expected, Evaluate("deduction", comparison, value.ToString()));

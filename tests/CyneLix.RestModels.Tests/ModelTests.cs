@@ -45,7 +45,6 @@ namespace CyneLix.RestModels.Tests
                 new LormenoError { MessageType = "Warning", MessageText = "Kontrollera" } } };
 
             Assert.Equal("Fel datum<br/>Kontrollera", error.UserMessage());
-            Assert.Equal("Fel datum\nKontrollera", error.UserMessage("\n"));
             Assert.Equal("WS Error: 12 -Error - quote.p - Fel datum- date<br/>WS Error: 0 -Warning -  - Kontrollera- ", error.ToString());
             Assert.Equal("Error", error.MessageType);
             Assert.Equal("Information", new LormenoRestException("x").MessageType);

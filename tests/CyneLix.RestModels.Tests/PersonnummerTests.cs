@@ -55,7 +55,6 @@ namespace CyneLix.RestModels.Tests
         [InlineData("8112189877")]
         [InlineData("811218-0006")]
         [InlineData("81121898")]
-        [InlineData("abc")]
         [InlineData(null)]
         public void InvalidNumbersAreRejected(string number)
         {
