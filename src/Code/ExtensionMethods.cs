@@ -68,7 +68,7 @@ namespace CyneLix.RestModels.Code
         /// </summary>
         public static FormField FieldByName(this HandlePolicyResponse hpr, string fieldName)
         {
-            return hpr.FormFields().FirstOrDefault(i => i.Name.Equals(fieldName, StringComparison.InvariantCultureIgnoreCase));
+            return hpr.FormFields()?.FirstOrDefault(i => i.Name.Equals(fieldName, StringComparison.InvariantCultureIgnoreCase));
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 
 namespace CyneLix.RestModels.Models
@@ -24,7 +25,7 @@ namespace CyneLix.RestModels.Models
     {
         [System.Text.Json.Serialization.JsonIgnore]
         [System.Xml.Serialization.XmlIgnore]
-        private static Dictionary<string, BusinessIndustryCode> Codes { get; set; } = new Dictionary<string, BusinessIndustryCode>();
+        private static ConcurrentDictionary<string, BusinessIndustryCode> Codes { get; set; } = new ConcurrentDictionary<string, BusinessIndustryCode>();
         /// <summary>
         /// Builds a business from an industry code and remembers the code so IndustryCode can
         /// return it later.
@@ -32,10 +33,10 @@ namespace CyneLix.RestModels.Models
         public static InsuredBusiness NelormeNodBusiness(BusinessIndustryCode code, bool mainBusiness = false)
         {
             // The first code registered for an industrycode wins; later ones with the same key are
-            // ignored. A null industrycode throws.
+            // ignored, also when two threads add the same key at once. A null industrycode throws.
             if(!Codes.ContainsKey(code.industrycode))
             {
-                Codes.Add(code.industrycode, code);
+                Codes.TryAdd(code.industrycode, code);
             }
             return new InsuredBusiness
             {

@@ -56,15 +56,15 @@ namespace CyneLix.RestModels.Models
 
                     // updates _from client_, TotalTurnover (the backing variable is set prior to the invocation)
                     if (TotalTurnoverChanged != null)
-                        TotalTurnoverChanged(null, value);
+                        TotalTurnoverChanged(null, _totalturnover);
                 }
             }
         }
         /// <summary>
-        /// Static, so one turnover value is shared by every HandlePolicyResponse in the process,
-        /// and the static event fires for changes made through any instance.
+        /// Each HandlePolicyResponse keeps its own turnover; the static event fires for changes
+        /// made through any instance.
         /// </summary>
-        static int _totalturnover = 0;
+        int _totalturnover = 0;
         public static event EventHandler<int> TotalTurnoverChanged;
         [XmlIgnore]
         [JsonIgnore]
@@ -156,7 +156,7 @@ namespace CyneLix.RestModels.Models
         public List<ProductCover> AvailableExtras => PolicyObject?.ProductObject?.covergroups.FirstOrDefault(i => i.covergroupno == CoverGroup.covergroupno).covers.Where(i => i.grouping == "A").ToList() ?? new List<ProductCover>();
 
         [XmlIgnore, JsonIgnore]
-        public decimal InstallmentPayment => (policy.annualpremiumgross + policy.installmentfee) / policy.installment;
+        public decimal InstallmentPayment => policy.installment == 0 ? 0 : (policy.annualpremiumgross + policy.installmentfee) / policy.installment;
 
         [XmlIgnore, JsonIgnore]
         public string InstallmentPeriodicityName =>
@@ -290,9 +290,10 @@ namespace CyneLix.RestModels.Models
         {
             if (templateString != null && templateString.Contains("{{"))
             {
-                // Each pass replaces every complete {{...}} and passes repeat while any "{{"
-                // remains, so values that themselves contain placeholders are expanded too.
-                while (templateString.Contains("{{"))
+                // Each pass replaces every complete {{...}} and passes repeat while one remains, so
+                // values that themselves contain placeholders are expanded too; a "{{" with no
+                // closing "}}" on its line is left as it is.
+                while (replaceRegEx.IsMatch(templateString))
                 {
                     templateString = Expand(templateString);
                 }

@@ -260,10 +260,9 @@ namespace CyneLix.RestModels.Models
     {
         public string Name { get; set; }
         /// <summary>
-        /// Uses the lowest sort order of the products. With no products, or a null list, it is 0;
-        /// Min on an empty list throws.
+        /// Uses the lowest sort order of the products. With no products, or a null list, it is 0.
         /// </summary>
-        public int SortOrder => this.ClaimProducts?.Min(i => i.SortOrder) ?? 0;
+        public int SortOrder => this.ClaimProducts?.Min(i => (int?)i.SortOrder) ?? 0;
         public List<ClaimProduct> ClaimProducts { get; set; }
 
         public ClaimProductType(string name, List<ClaimProduct> claimproducts)

@@ -152,8 +152,9 @@ namespace CyneLix.RestModels.Models
             get
             {
                 // Without lookup values the raw value is shown. Otherwise it shows the matching
-                // description, or null if nothing matches.
-                if (!ConnectedField.lookupvalues.Any())
+                // description, or null if nothing matches. With no connected field the raw value is
+                // shown too.
+                if (!(ConnectedField?.lookupvalues.Any() ?? false))
                 {
                     return this.value;
                 }

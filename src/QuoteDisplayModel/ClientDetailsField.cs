@@ -79,6 +79,7 @@ namespace CyneLix.RestModels.QuoteDisplayModel
         {
             CurrentClient.mobilephonenumber = "";
             CurrentClient.email = "";
+            CurrentClient.contactperson = "";
         }
     }
 }

@@ -131,12 +131,12 @@ namespace CyneLix.RestModels.QuoteDisplayModel
 
         private bool PerformValidation()
         {
-            if (Field == null)
+            // No form field, or a missing PolicyField, counts as valid.
+            if (Field?.PolicyField == null)
             {
                 return true;
             }
 
-            // A missing PolicyField counts as valid, but the lines below dereference it.
             bool valid = Field.PolicyField?.IsValid ?? true;
             // The policy field's own list is shared from here on, and the "mandatory" message
             // below is added to it.

@@ -34,7 +34,7 @@ namespace CyneLix.RestModels.Validation
         /// </summary>
         public int Age { 
             get {
-                return (DateTime.Now.Year - new DateTime(int.Parse(FullYear), int.Parse(Month), realDay, 0, 0, 0).Year);
+                return DateTime.Now.Year - int.Parse(FullYear);
             }
         }
 

@@ -204,6 +204,14 @@ namespace CyneLix.RestModels.Tests
             var business = InsuredBusiness.NelormeNodBusiness(code, mainBusiness: true);
             Assert.Equal(("43210", "Elinstallation", true), (business.industrycode, business.businessdescription, business.ismainbusiness));
             Assert.Same(code, business.IndustryCode);
+            var codes = Enumerable.Range(0, 20000).Select(i => new BusinessIndustryCode { industrycode = "p" + i, businessname = "n" + i }).ToList();
+            var together = new System.Threading.Barrier(2);
+            Task.WaitAll(Enumerable.Range(0, 2).Select(_ => Task.Factory.StartNew(() =>
+            {
+                together.SignalAndWait();
+                codes.ForEach(i => InsuredBusiness.NelormeNodBusiness(i));
+            }, TaskCreationOptions.LongRunning)).ToArray());
+            Assert.All(codes, i => Assert.Same(i, new InsuredBusiness { industrycode = i.industrycode }.IndustryCode));
             var unknown = new InsuredBusiness { industrycode = "00001", businessdescription = "Annat" }.IndustryCode;
             Assert.Equal(("00001", "Annat"), (unknown.industrycode, unknown.businessname));
             business.turnovernordicInKronor = 1_234_567;

@@ -44,6 +44,7 @@ namespace CyneLix.RestModels.Tests
             var organisation = Personnummer.Parse("556036-0793");
             Assert.True(organisation.IsOrganisationNumber);
             Assert.Equal("556036-0793", organisation.Format());
+            Assert.Equal(DateTime.Now.Year - 1955, organisation.Age);
 
             var personsOnly = new Personnummer.Options { AllowCoordinationNumber = false, AllowOrganisationNumber = false };
             Assert.Throws<PersonnummerException>(() => Personnummer.Parse("8112789873", personsOnly));

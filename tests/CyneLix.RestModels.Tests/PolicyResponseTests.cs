@@ -25,6 +25,8 @@ namespace CyneLix.RestModels.Tests
             Assert.Equal(1000f, response.PremiumPriceForSelectedCover.annualpremiumgross);
             Assert.Equal(255m, response.InstallmentPayment);
             Assert.Equal("kvartal", response.InstallmentPeriodicityName);
+            response.policy.installment = 0;
+            Assert.Equal(0m, response.InstallmentPayment);
             Assert.Equal("Vår", response.SelectedCampaign.campaignname);
             Assert.Equal(new[] { "Rutor ska vara hela", "Besiktad bil" }, response.SpecialRequirements.Select(i => i.wordingtext));
             Assert.Equal(new[] { "Besiktad bil" }, response.SpecialRequirementsFiltered(1).Select(i => i.wordingtext));
@@ -73,6 +75,8 @@ namespace CyneLix.RestModels.Tests
             response.TotalTurnover = 900;
             Assert.Equal(900_000, response.TotalTurnoverInKronor);
             Assert.Equal(350, response.BusinessesTurnover);
+            Assert.Equal(300, TestData.Response().TotalTurnover);
+            Assert.Equal(900, response.TotalTurnover);
         }
 
         [Fact]
@@ -99,6 +103,7 @@ namespace CyneLix.RestModels.Tests
             Assert.StartsWith("Ingen matchning för mall nosuch, se lista", response.ExpandTemplateString("{{nosuch}}"));
             Assert.Equal("{{today}}", "{{today}}".ExpandTemplate(null));
             Assert.Null(response.ExpandTemplateString(null));
+            Assert.Equal("{{today\n}}", response.ExpandTemplateString("{{today\n}}"));
 
             response.policy.recommendation = null;
             Assert.Equal("ingen rekommendation", response.ExpandTemplateString("{{recommendation}}"));
@@ -165,6 +170,7 @@ namespace CyneLix.RestModels.Tests
         public void AdditionalObjectResponseResolvesTheChosenObject()
         {
             var response = TestData.Response();
+            response.product.objectgroups[1].dictionary.Add(new ProductField { fieldname = "length", datatype = "integer" });
             var trailer = response.product.objectgroups[1].GetNewPolicyObjectTemplate();
             trailer.objectno = 2;
             response.policy.objects.Add(trailer);
@@ -175,7 +181,9 @@ namespace CyneLix.RestModels.Tests
 
             Assert.Same(trailer, additional.PolicyObject);
             Assert.Same(response.policy, additional.policy);
-            Assert.Empty(additional.FormFields());
+            Assert.Null(additional.FormFields().Single().PolicyField);
+            var length = new PolicyQuoteField { fieldidentifier = "length", IsMandatory = true, policyResponse = additional };
+            Assert.True(length.IsValid);
             Assert.Empty(additional.healthdeclaration);
         }
     }

@@ -78,6 +78,7 @@ namespace CyneLix.RestModels.Tests
             Assert.NotNull(claim.Locate("size").Parent);
             Assert.True(claim.Locate("date").IsMandatory);
             Assert.Null(claim.Locate("Size"));
+            Assert.Equal(0, new ClaimProductType("Bil", new System.Collections.Generic.List<ClaimProduct>()).SortOrder);
         }
     }
 }
