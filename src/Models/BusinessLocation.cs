@@ -34,10 +34,7 @@ namespace CyneLix.RestModels.Models
         {
             // The first code registered for an industrycode wins; later ones with the same key are
             // ignored, also when two threads add the same key at once. A null industrycode throws.
-            if(!Codes.ContainsKey(code.industrycode))
-            {
-                Codes.TryAdd(code.industrycode, code);
-            }
+            Codes.TryAdd(code.industrycode, code);
             return new InsuredBusiness
             {
                 businessdescription = code.businessname,

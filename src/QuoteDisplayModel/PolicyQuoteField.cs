@@ -137,7 +137,7 @@ namespace CyneLix.RestModels.QuoteDisplayModel
                 return true;
             }
 
-            bool valid = Field.PolicyField?.IsValid ?? true;
+            bool valid = Field.PolicyField.IsValid;
             // The policy field's own list is shared from here on, and the "mandatory" message
             // below is added to it.
             CustomValidationMessages = Field.PolicyField.CustomValidationMessages;
