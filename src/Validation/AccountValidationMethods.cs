@@ -103,18 +103,17 @@ namespace CyneLix.RestModels.Validation
         /// <summary>
         /// Hämta valideringsmetoden för aktuellt intervall.
         /// </summary>
-        private static AccountValidationMethods.AccountNoValidation GetValidationObject(string clearingno)
+        private static AccountNoValidation GetValidationObject(string clearingno)
         {
-            int clrAsNo;
             // Only a non-numeric clearing number returns null, which callers report as an invalid
             // clearing number. A five-digit clearing number parses but matches no range.
-            if (int.TryParse(clearingno, out clrAsNo))
+            if (int.TryParse(clearingno, out int clearingNumber))
             {
 
                 // Both range ends are inclusive, and FirstOrDefault takes the first matching row,
                 // so the order of Methods decides which validator handles an overlapping clearing
                 // number.
-                var found = Methods.FirstOrDefault(i => (i.From <= clrAsNo && !(i.To < clrAsNo)));
+                var found = Methods.FirstOrDefault(i => (i.From <= clearingNumber && !(i.To < clearingNumber)));
                 // A numeric clearing number outside every range still gets an object, with an
                 // empty bank name and the error "Validering saknas.". GetBankName therefore
                 // returns an empty string in both cases.
@@ -377,8 +376,7 @@ namespace CyneLix.RestModels.Validation
 
         private static string GetCheckDigitMod11(string number)
         {
-            var reminder = 0;
-            var remainder = 0;
+            var sum = 0;
             var digit = number.Length - 1;
             var multiplier = 2;
             while (digit >= 0)
@@ -386,7 +384,7 @@ namespace CyneLix.RestModels.Validation
                 // Weights run 2, 3, ... 10 from the rightmost digit, then restart at 1. Example:
                 // 1234 gives 4*2 + 3*3 + 2*4 + 1*5 = 30, 30 % 11 = 8, so the check digit is 3. A
                 // non-digit makes int.Parse throw FormatException.
-                reminder = reminder + (int.Parse(number[digit].ToString()) * multiplier++);
+                sum = sum + (int.Parse(number[digit].ToString()) * multiplier++);
 
                 if (multiplier > 10)
                 {
@@ -396,12 +394,12 @@ namespace CyneLix.RestModels.Validation
                 digit -= 1;
             }
 
-            remainder = (reminder % 11);
+            var remainder = sum % 11;
 
             // Remainders 0 and 1 both return "0", so the result is always a single digit.
-            if ((remainder) > 1)
+            if (remainder > 1)
             {
-                return ((11) - (remainder)).ToString();
+                return (11 - remainder).ToString();
             }
             else
             {
@@ -419,15 +417,15 @@ namespace CyneLix.RestModels.Validation
             // check digit is 10 - 7 = 3.
             number += "0";
 
-            var B = number.Length;
-            var A = B % 2;
+            var length = number.Length;
+            var parity = length % 2;
             var sum = 0;
-            for (var i = B - 1; i >= 0; --i)
+            for (var i = length - 1; i >= 0; --i)
             {
                 var c = int.Parse(number[i].ToString());
-                // A is the parity of the length. The doubled positions are every second one,
+                // Positions with the parity of the length are doubled: every second one,
                 // counting left from the digit just before the appended 0.
-                if (i % 2 == A)
+                if (i % 2 == parity)
                 {
                     c *= 2;
                 }

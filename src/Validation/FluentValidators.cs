@@ -69,13 +69,12 @@ namespace CyneLix.RestModels.Validation
                     .Custom((i, ctx) =>
                     {
                         var client = ctx.InstanceToValidate;
-                        // Only the second tuple item (the account message) is reported; the
-                        // clearing message returned alongside it is discarded, so clearing
-                        // problems surface only through the clearingno rule above.
-                        var (clearing, account) = AccountValidationMethods.ValidateAccountNumber(client.clearingno, client.accountno ?? "");
-                        if (!string.IsNullOrWhiteSpace(account))
+                        // Only the error text is reported; the account number returned
+                        // alongside it (padded for some banks) is not used here.
+                        var (_, validationError) = AccountValidationMethods.ValidateAccountNumber(client.clearingno, client.accountno ?? "");
+                        if (!string.IsNullOrWhiteSpace(validationError))
                         {
-                            ctx.AddFailure(account);
+                            ctx.AddFailure(validationError);
                         }
                     });
             })

@@ -90,7 +90,7 @@ namespace CyneLix.RestModels.Validation
 
                 // "+" marks someone 100 or older, so the century moves back by one, e.g. 1939
                 // becomes 1839.
-                if (groups[5].Value.Length !=0 && groups[5].Value == "+")
+                if (groups[5].Value == "+")
                 {
                     century -= 100;
                 }
@@ -132,9 +132,8 @@ namespace CyneLix.RestModels.Validation
             IsMale = int.Parse(Numbers[2].ToString()) % 2 == 1;
             IsFemale = !IsMale;
 
-            DateTime test;
             // fulhack för att testa valid datum
-            if (!DateTime.TryParse(String.Format("{0}-{1:00}-{2:00}", FullYear, Month, realDay), out test))
+            if (!DateTime.TryParse(String.Format("{0}-{1:00}-{2:00}", FullYear, Month, realDay), out _))
             {
                 if (!options.AllowOrganisationNumber)
                 {
