@@ -16,13 +16,12 @@ namespace CyneLix.RestModels.Code
 
         public BasePanelConverter()
         {
-
-            var types = typeof(BasePanel);
+            var panelType = typeof(BasePanel);
             // Scans every loaded assembly for concrete BasePanel classes; the query is deferred
             // and runs again on each Read.
             _types = AppDomain.CurrentDomain.GetAssemblies()
                 .SelectMany(s => s.GetTypes())
-                .Where(p => types.IsAssignableFrom(p) && p.IsClass && !p.IsAbstract);
+                .Where(p => panelType.IsAssignableFrom(p) && p.IsClass && !p.IsAbstract);
         }
 
         public override BasePanel? Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
@@ -50,11 +49,6 @@ namespace CyneLix.RestModels.Code
                 // root object.
                 return (BasePanel?)JsonSerializer.Deserialize(jsonDocument.RootElement.GetRawText(), type, options);
             }
-        }
-
-        public override BasePanel? ReadAsPropertyName(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
-        {
-            return base.ReadAsPropertyName(ref reader, typeToConvert, options);
         }
 
         /// <summary>

@@ -74,13 +74,13 @@ namespace CyneLix.RestModels.Code
         /// <summary>
         /// Uses the DisplayNameAttribute text when present, otherwise the bare type name.
         /// </summary>
-        public static string GetDisplayName(this Type typ)
+        public static string GetDisplayName(this Type type)
         {
-            if (typ.GetCustomAttributes().FirstOrDefault(i => i is DisplayNameAttribute) is DisplayNameAttribute tt)
+            if (type.GetCustomAttributes().FirstOrDefault(i => i is DisplayNameAttribute) is DisplayNameAttribute attribute)
             {
-                return tt.DisplayName;
+                return attribute.DisplayName;
             }
-            return typ.Name;
+            return type.Name;
         }
 
 
