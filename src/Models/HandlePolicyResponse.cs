@@ -19,11 +19,11 @@ namespace CyneLix.RestModels.Models
         }
 
         [JsonIgnore]
-        [System.Xml.Serialization.XmlIgnore]
+        [XmlIgnore]
         public string ClientErrorMessage => LastException == null ? string.Empty : LastException.UserMessage("<br/>");
 
         [JsonIgnore]
-        [System.Xml.Serialization.XmlIgnore]
+        [XmlIgnore]
         public LormenoRestException LastException { get; set; }
         
 
@@ -221,7 +221,7 @@ namespace CyneLix.RestModels.Models
                     objecttype.PolicyObjects.Add(o);
 
                     // Throws NullReferenceException if the object has no data entry named like a
-                    // dictionary field; the same holds for the lookups at 214 and 224.
+                    // dictionary field; the same holds for the two dictionary lookups below.
                     objecttype.dictionary.ForEach(pfield => o.data.FirstOrDefault(i => i.name == pfield.fieldname).ObjectTypeField = pfield);
                 }
 
@@ -328,7 +328,7 @@ namespace CyneLix.RestModels.Models
             {
                 Name = "today",
                 Description = $"Dagens datum på kortformat {DateTime.Today.ToShortDateString()}.",
-                PlaceholderFunction = (pr, phi) =>
+                PlaceholderFunction = (pr, placeholderItems) =>
                 {
                     return DateTime.Today.ToShortDateString();
                 }
@@ -337,7 +337,7 @@ namespace CyneLix.RestModels.Models
             {
                 Name = "errormessage",
                 Description = "Det senaste felmeddelandet formaterat för slutanvändare/kund.",
-                PlaceholderFunction = (pr, phi) =>
+                PlaceholderFunction = (pr, placeholderItems) =>
                 {
                     return pr.ClientErrorMessage;
                 }
@@ -346,43 +346,43 @@ namespace CyneLix.RestModels.Models
             {
                 Name = "client",
                 Description = "Ger tillgång till de egenskaper som finns på ett Client objekt.",
-                PlaceholderFunction = (pr, phi) =>
+                PlaceholderFunction = (pr, placeholderItems) =>
                 {
-                    return pr.ObjectProperty(pr.client, phi[1]);
+                    return pr.ObjectProperty(pr.client, placeholderItems[1]);
                 }
             },
             new Placeholder
             {
                 Name = "policy",
                 Description = "Ger tillgång till de egenskaper som finns på ett Policy objekt.",
-                PlaceholderFunction = (pr, phi) =>
+                PlaceholderFunction = (pr, placeholderItems) =>
                 {
-                    return pr.ObjectProperty(pr.policy, phi[1]);
+                    return pr.ObjectProperty(pr.policy, placeholderItems[1]);
                 }
             },
             new Placeholder
             {
                 Name = "product",
                 Description = "Ger tillgång till de egenskaper som finns på ett Product objekt.",
-                PlaceholderFunction = (pr, phi) =>
+                PlaceholderFunction = (pr, placeholderItems) =>
                 {
-                    return pr.ObjectProperty(pr.product, phi[1]);
+                    return pr.ObjectProperty(pr.product, placeholderItems[1]);
                 }
             },
             new Placeholder
             {
                 Name = "field",
                 Description = "Ger tillgång till de fält som finns i dictionary.",
-                PlaceholderFunction = (pr, phi) =>
+                PlaceholderFunction = (pr, placeholderItems) =>
                 {
-                    return pr.EvaluateField(phi[1]);
+                    return pr.EvaluateField(placeholderItems[1]);
                 }
             },
             new Placeholder
             {
                 Name = "recommendation",
                 Description = "Ger namnet på den omfattning som rekommenderas.",
-                PlaceholderFunction = (pr, phi) =>
+                PlaceholderFunction = (pr, placeholderItems) =>
                 {
                     return pr.RecommendedCover();
                 }
@@ -391,7 +391,7 @@ namespace CyneLix.RestModels.Models
             {
                 Name = "covername",
                 Description = "Ger namnet på den första(enda) omfattningen.",
-                PlaceholderFunction = (pr, phi) =>
+                PlaceholderFunction = (pr, placeholderItems) =>
                 {
                     return pr.FirstCoverName(pr.product);
                 }

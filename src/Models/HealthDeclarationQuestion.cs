@@ -38,7 +38,7 @@ namespace CyneLix.RestModels.Models
 
         [XmlIgnore]
         [JsonIgnore]
-        public bool IsValid => (!IsMandatory || (IsMandatory && !string.IsNullOrWhiteSpace(value)));
+        public bool IsValid => !IsMandatory || !string.IsNullOrWhiteSpace(value);
 
         public List<HealthDeclarationOptions> answeroptions { get; set; } = new List<HealthDeclarationOptions>();
 

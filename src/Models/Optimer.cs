@@ -33,9 +33,9 @@ namespace CyneLix.RestModels.Models
             get => LookUps.PaymentTypeLookUp.FirstOrDefault(i => i.Value == paymenttype).Key;
             set 
             { 
-                if(LookUps.PaymentTypeLookUp.TryGetValue(value, out var value1))
+                if(LookUps.PaymentTypeLookUp.TryGetValue(value, out var code))
                 {
-                    paymenttype = value1;
+                    paymenttype = code;
                 }
                 else
                 {

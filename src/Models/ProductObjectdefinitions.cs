@@ -190,7 +190,7 @@ namespace CyneLix.RestModels.Models
 
         [System.Xml.Serialization.XmlIgnore]
         [System.Text.Json.Serialization.JsonIgnore]
-        public System.Collections.Generic.List<Objecttype> AvailableObjectGroups
+        public List<Objecttype> AvailableObjectGroups
         {
             get
             {

@@ -79,7 +79,7 @@ namespace CyneLix.RestModels.Models
             {
                 if (IsMandatory)
                 {
-                    if (!IsMandatory || string.IsNullOrWhiteSpace(value))
+                    if (string.IsNullOrWhiteSpace(value))
                     {
                         return type == "distribution" && ValidateTurnoverSum();
                     }

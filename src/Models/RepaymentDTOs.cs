@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
 using System.Xml.Serialization;
-using CyneLix.RestModels.Models;
 
 namespace CyneLix.RestModels.Models
 {
