@@ -61,13 +61,13 @@ namespace CyneLix.RestModels.QuoteDisplayModel
         // Uses the DisplayName attribute when present, otherwise the class name.
         public virtual string GetFieldName()
         {
-            var t = GetType();
-            var name = (t.GetCustomAttributes().FirstOrDefault(i => i is System.ComponentModel.DisplayNameAttribute) as System.ComponentModel.DisplayNameAttribute);
-            if (name != null)
+            var type = GetType();
+            var attribute = type.GetCustomAttributes().FirstOrDefault(i => i is System.ComponentModel.DisplayNameAttribute) as System.ComponentModel.DisplayNameAttribute;
+            if (attribute != null)
             {
-                return name.DisplayName;
+                return attribute.DisplayName;
             }
-            return t.Name;
+            return type.Name;
         }
 
         [JsonIgnore]

@@ -70,7 +70,7 @@ namespace CyneLix.RestModels.QuoteDisplayModel
         public List<ValidationMessage> Messages => clientValidator.Validate(CurrentClient).Errors.Where(i => !i.PropertyName.Equals("accountno")).Select(i => new ValidationMessage() { FieldName = i.PropertyName, Message = i.ErrorMessage }).ToList();
 
         [JsonIgnore]
-        public bool ValidBank => CurrentPaymentMethod != null && (!CurrentPaymentMethod.iseinvoice || (CurrentBank != null && CurrentPaymentMethod.iseinvoice && CurrentBank.bankpartnerno > 0));
+        public bool ValidBank => CurrentPaymentMethod != null && (!CurrentPaymentMethod.iseinvoice || (CurrentBank != null && CurrentBank.bankpartnerno > 0));
 
         [JsonIgnore]
         public override bool HasValue => !string.IsNullOrWhiteSpace(CurrentClient.mobilephonenumber) || !string.IsNullOrWhiteSpace(CurrentClient.email) || !string.IsNullOrWhiteSpace(CurrentClient.contactperson);

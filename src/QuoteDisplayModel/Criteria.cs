@@ -111,7 +111,7 @@ namespace CyneLix.RestModels.QuoteDisplayModel
                 case CriteriaOperators.greaterOrEquals:
                     return v1.CompareTo(v2) >= 0;
                 case CriteriaOperators.lessOrEquals:
-                    return v1.CompareTo(v2) <= 0; ;
+                    return v1.CompareTo(v2) <= 0;
                 default:
                     System.Diagnostics.Debug.Assert(false, "No case for criteria walking here");
                     return false;

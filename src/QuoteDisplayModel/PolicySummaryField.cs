@@ -1,6 +1,5 @@
 using System.Text.Json.Serialization;
 using CyneLix.RestModels.Models;
-using CyneLix.RestModels.QuoteDisplayModel;
 
 namespace CyneLix.RestModels.QuoteDisplayModel
 {
